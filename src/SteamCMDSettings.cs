@@ -1,0 +1,5 @@
+using ModuleShared;
+namespace steamcmdplugin {
+    public class SteamCMDSettings : SettingStore {
+    }
+}
