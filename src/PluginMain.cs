@@ -12,7 +12,7 @@ namespace steamcmdplugin {
         private readonly IPluginMessagePusher messages;
         private readonly IAMPInstanceInfo info; 
         private readonly SteamCMDSettings settings;
-        private Steamcmdhelper plugin;
+        private Steamcmdhelper helper;
         private readonly IApplicationWrapper app;
         public PluginMain (ILogger log, IConfigSerializer config, IPlatformInfo currentPlatform, IRunningTasksManager taskManager, IApplicationWrapper Application, IFeatureManager features, IPluginMessagePusher messages, IAMPInstanceInfo info) {
             this.tasks = taskManager;
@@ -26,17 +26,17 @@ namespace steamcmdplugin {
         }
         #region implemented abstract members of AMPPlugin
         public override void Init (out WebMethodsBase APIMethods) {
-            plugin = new Steamcmdhelper (platform, info, tasks, logger, messages, settings);
-            plugin.LoadApps (info.IsShared);
+            helper = new Steamcmdhelper (platform, info, tasks, logger, messages, settings);
+            helper.LoadApps (info.IsShared);
 
-            APIMethods = new WebMethods (tasks, logger, plugin);
-            features.RegisterFeature<Steamcmdhelper> (plugin);
+            APIMethods = new WebMethods (tasks, logger, helper);
+            features.RegisterFeature<Steamcmdhelper> (helper);
         }
 
         [ScheduleableTask ("Check for available updates via SteamCMD")]
         public async Task CheckForUpdates() {
             try { 
-                if (await plugin.CheckForUpdates()) { 
+                if (await helper.CheckForUpdates()) { 
                     UpdateAvailable?.Invoke(this, new UpdateAvailableEventArgs());
                 } else { 
                     UpdateNotAvailable?.Invoke(this, new UpdateNotAvailableEventArgs());

@@ -1,7 +1,7 @@
 using ModuleShared;
 namespace steamcmdplugin {
     public class WebMethods : WebMethodsBase {
-        public WebMethods (IRunningTasksManager tasks, ILogger log, Steamcmdhelper plugin) {
+        public WebMethods (IRunningTasksManager tasks, ILogger log, Steamcmdhelper helper) {
         }
     }
 }
